@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A character the player can be; MonsterCharacter holds its sprites.
+/// </summary>
+public class Character : ScriptableObject
+{
+}
