@@ -219,7 +219,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider a = colliders[i], b = colliders[j];
-                    if (a.attachedRigidbody != b.attachedRigidbody && a.bounds.Intersects(b.bounds))
+                    if (a.attachedRigidbody != b.attachedRigidbody && a.bounds.Intersects(b.bounds) && (a.isTrigger || b.isTrigger || moves(a) || moves(b)))
                     {
                         overlaps.Add((a, b));
                     }
@@ -251,6 +251,12 @@ namespace UnityEngine
                 }
             }
             contacts = overlaps;
+        }
+
+        // Two solid colliders meet only where one of them is on a body that physics moves.
+        static bool moves(Collider collider)
+        {
+            return collider.attachedRigidbody != null && !collider.attachedRigidbody.isKinematic;
         }
 
         static bool takesPart(Collider collider)
