@@ -29,7 +29,7 @@ namespace UnityEngine
             public float resumeAt;
         }
 
-        public static readonly Vector3 gravity = new Vector3(0, -9.81f, 0);
+        static readonly Vector3 gravity = new Vector3(0, -9.81f, 0);
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Component> components = new List<Component>();
         internal static readonly List<GameObject> destroyQueue = new List<GameObject>();
@@ -82,7 +82,7 @@ namespace UnityEngine
             }
         }
 
-        internal static void wake(GameObject gameObject)
+        internal static void wake()
         {
             if (started)
             {
