@@ -253,9 +253,11 @@ public class Player : MonoBehaviour {
                 playerState = PlayerStates.DEAD;
                 _SR.sprite = deadSprite;
             }
-        } else if ( Mathf.Abs ( rb.velocity.y ) < 0.1f && playerState != PlayerStates.IDLE ) {
-            playerState = PlayerStates.IDLE;
-            _SR.sprite = idleSprite;
+        } else if ( Mathf.Abs ( rb.velocity.y ) < 0.1f ) {
+            if ( playerState != PlayerStates.IDLE ) {
+                playerState = PlayerStates.IDLE;
+                _SR.sprite = idleSprite;
+            }
         } else if ( rb.velocity.y < 0 && playerState != PlayerStates.FALL ) {
             playerState = PlayerStates.FALL;
             _SR.sprite = fallSprite;

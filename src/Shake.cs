@@ -24,16 +24,20 @@ public class Shake : MonoBehaviour {
     }
 
     IEnumerator shakeStep ( float waitTime ) {
+        Vector3 shakeOffset = Vector3.zero;
         for ( int i = 0; i < CS_shakeTimes; i++ ) {
             // Randomize a sign
             int sign1 = Random.Range ( 0, 2 ) * 2 - 1;
             int sign2 = Random.Range ( 0, 2 ) * 2 - 1;
             Vector3 shakeVector = new Vector3 ( Random.Range ( CS_minIntensity, CS_maxIntensity ), Random.Range ( CS_minIntensity, CS_maxIntensity ), 0 );
 
-            // x is set around 0, but y is added to the current y, so vertical offsets add up over
-            // the steps.
-            transform.position = new Vector3 ( shakeVector.x * sign1, transform.position.y + shakeVector.y * sign2, transform.position.z );
+            // Each step takes back the last step's offset, so the camera shakes around its own
+            // position and is back there when the shake ends.
+            transform.position -= shakeOffset;
+            shakeOffset = new Vector3 ( shakeVector.x * sign1, shakeVector.y * sign2, 0 );
+            transform.position += shakeOffset;
             yield return new WaitForSeconds ( waitTime );
         }
+        transform.position -= shakeOffset;
     }
 }

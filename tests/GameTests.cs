@@ -175,6 +175,8 @@ public class GameTests : IDisposable
         load();
         scene.flow.play();
         cross(0);
+        scene.camera.GetComponent<CameraFollow>().enabled = false;
+        Vector3 camera = scene.camera.transform.position;
         die();
         Assert.Equal(1, count("[sound] character_death"));
         Assert.False(scene.gameManager.playing);
@@ -183,6 +185,8 @@ public class GameTests : IDisposable
         Assert.Equal("dead", sprite());
         Assert.Equal(0, SaveGameSystem.instance.getHighScore());
         Engine.Run(0.6f);
+        Assert.Equal(camera.x, scene.camera.transform.position.x, 3);
+        Assert.Equal(camera.y, scene.camera.transform.position.y, 3);
         Assert.Equal(1, SaveGameSystem.instance.getHighScore());
         Assert.Equal(1, SaveGameSystem.instance.getDailyHighScore());
     }

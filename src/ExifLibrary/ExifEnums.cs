@@ -89,7 +89,7 @@ namespace ExifLibrary
 		/// <summary>
 		/// Uncalibrated
 		/// </summary>
-		Uncalibrated = 0xfff
+		Uncalibrated = 0xffff
 	};
 
 
