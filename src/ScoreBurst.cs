@@ -22,7 +22,7 @@ public class ScoreBurst : MonoBehaviour
     {
         for (int i = 0; i < starBursts.Length; i++)
         {
-            GameObject instantiatedG = (GameObject)GameObject.Instantiate(starBursts[i].particleSystem);
+            GameObject instantiatedG = GameObject.Instantiate(starBursts[i].particleSystem);
             // Every burst starts hidden until setColors activates the one matching a tile colour.
             instantiatedG.SetActive(false);
             instantiatedG.transform.parent = transform;
