@@ -1,7 +1,4 @@
-using ExifLibrary;
-using GoogleMobileAds.Api;
 using Com.Google.Android.Gms.Common.Api;
-using Com.Google.Android.Gms.Games.Stats;
 
 namespace Com.Google.Android.Gms.Common.Api
 {
