@@ -92,17 +92,15 @@ public class BlockPlacer : MonoBehaviour
 
         // The offset magnitude lies within min..max and only its sign is random, e.g. x in 0.2..1
         // gives -1..-0.2 or 0.2..1.
-        Vector3 randomOffset = new Vector3(Random.Range(xMinOffset, xMaxOffset) * signChangerX, Random.Range(yMinOffset, yMaxOffset) * signChangerY, 0);
-        return randomOffset;
+        return new Vector3(Random.Range(xMinOffset, xMaxOffset) * signChangerX, Random.Range(yMinOffset, yMaxOffset) * signChangerY, 0);
     }
     private Vector3 getBlockRandomPosition(Vector3 blockPosition, Vector3 offsetVector)
     {
         // Offsets are always applied to the stored start position, never to the current one, so
         // repeated placements do not drift.
-        Vector3 newPos = new Vector3(blockPosition.x + offsetVector.x,
-                                    blockPosition.y + offsetVector.y,
-                                    0);
-        return newPos;
+        return new Vector3(blockPosition.x + offsetVector.x,
+                           blockPosition.y + offsetVector.y,
+                           0);
     }
 
     public void ResetCoin()

@@ -110,8 +110,7 @@ public class CameraFollow : MonoBehaviour
                 posX = newPosX;
             }
         }
-        Vector3 newPosition = new Vector3(posX, posY, transform.position.z);
-        return newPosition;
+        return new Vector3(posX, posY, transform.position.z);
     }
 
     /// <summary>
